@@ -509,8 +509,7 @@ namespace Doc_XML_4750
             // Loop through each cell
             for (int rowIndex = 0; rowIndex <= rows - 2; rowIndex++)
             {
-                // The column bound also stops one short, so the last column is never scanned.
-                for (int colIndex = 0; colIndex <= columns - 2; colIndex++)
+                for (int colIndex = 0; colIndex <= columns - 1; colIndex++)
                 {
                     // A null cell in any other row throws here, and nothing in this method catches
                     // it.
@@ -549,9 +548,6 @@ namespace Doc_XML_4750
             if (log != "")
             {
                 MessageBox.Show(log, "Cảnh báo ", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                // The collected STT list is cleared once the warning has been shown, so label10
-                // never holds it after a scan that found problems.
-                label10.Text = "";
             }
 
         }

@@ -28,6 +28,8 @@ namespace Doc_XML_4750.Tests
             Directory.CreateDirectory(Dir);
             Boxes = new List<string>();
             Answer = DialogResult.OK;
+            // Mono's Open dialog falls back to the Desktop folder and refuses a typed file name when that folder is missing
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
             Form = new Doc_XML_4750();
             Form.Show();
             timer = new Timer { Interval = 20 };

@@ -25,7 +25,12 @@ namespace Doc_XML_4750
 
         private void button_nap_Click(object sender, EventArgs e)
         {
-
+            OpenFileDialog openFileDialog = new OpenFileDialog();
+            openFileDialog.Filter = "XML files (*.xml*)|*.xml*|All files (*.*)|*.*";
+            if (openFileDialog.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
             label10.Text = "";
             xml01 = "";
             xml02 = "";
@@ -42,24 +47,19 @@ namespace Doc_XML_4750
             xml13 = "";
             xml14 = "";
             xml15 = "";
+            richTextBox_chu_ky.Text = "";
             txt_ma_cchn.Text = "";
             chk_yl_kq.Checked = false;
             
          button_save_xml.Enabled = false;
-            OpenFileDialog openFileDialog = new OpenFileDialog();
-            openFileDialog.Filter = "XML files (*.xml*)|*.xml*|All files (*.*)|*.*";
-            if (openFileDialog.ShowDialog() == DialogResult.OK)
-            {
-                Cbo_XML.Items.Clear();
-                textBox_file.Text = openFileDialog.FileName;
-                Doc_xml_tu_file();
-            }
-            // The "Ngày YL > ngày KQ" mode runs a fixed pipeline: select index 2, fix dates,
-            // re-encode, save and copy out. Index 2 is only XML 03 when XML 01, 02 and 03 were all
-            // found in file order.
+            Cbo_XML.Items.Clear();
+            textBox_file.Text = openFileDialog.FileName;
+            Doc_xml_tu_file();
+            // The "Ngày YL > ngày KQ" mode runs a fixed pipeline: select XML 03, fix dates,
+            // re-encode, save and copy out.
             if (comboBox1.Text == "Ngày YL > ngày KQ")
             {
-                Cbo_XML.SelectedIndex = 2;
+                Cbo_XML.SelectedItem = "XML 03";
                 // The order matters. Dates are fixed in the grid first, then button_save_change
                 // re-encodes that grid into xml03, and only then is the file written from the
                 // fields.
@@ -68,17 +68,17 @@ namespace Doc_XML_4750
                 if (MessageBox.Show("Hoàn thành", "THÔNG BÁO", MessageBoxButtons.OKCancel) == DialogResult.OK)
                 {
                     button_save_xml.PerformClick();
-                    // Replace changes every ".xml" in the full path, not only the extension, so a
-                    // folder name containing ".xml" changes too. This must build the same path
-                    // luu_xml writes to, or the copy will not find the file.
-                    String path1 = textBox_file.Text.Replace(".xml", "_OK.xml");
+                    // This must build the same path luu_xml writes to, or the copy will not find
+                    // the file.
+                    String path1 = Path.ChangeExtension(textBox_file.Text, null) + "_OK.xml";
                     // The format "yyy" gives a year of at least three digits, so the name is a
                     // 14-digit timestamp. File.Copy throws if a file with that name already
                     // exists, for example after two runs within the same second.
                     String path2 = @"D:\XML4750\Checkout\HIS\" + DateTime.Now.ToString("yyyMMddHHmmss") + "_OK.xml";
                     // File.Copy throws if the target folder is missing, and this handler does not
-                    // catch it.
-                    System.IO.File.Copy(path1, path2);
+                    // catch it. With auto-send, button_save_xml has already made this copy.
+                    if (!checkBox_auto_send.Checked)
+                        System.IO.File.Copy(path1, path2);
                 }
             }
         }
@@ -606,8 +606,7 @@ namespace Doc_XML_4750
             if (Cbo_XML.Text == "XML 02")
             {
                 input = richTextBox_xml.Text.Replace("<CHITIEU_CHITIET_THUOC>", "")
-                                                       .Replace("</CHITIEU_CHITIET_THUOC>", "")
-                                                       .Replace("'", "");
+                                                       .Replace("</CHITIEU_CHITIET_THUOC>", "");
 
             }
             if (Cbo_XML.Text == "XML 03")
@@ -1124,11 +1123,8 @@ namespace Doc_XML_4750
         }
         private void richTextBox_base64_TextChanged(object sender, EventArgs e)
         {
-            // Strips every "77u/" substring, which is the base64 of a UTF-8 byte-order mark, so
-            // the mark is dropped when it leads the payload. The same four characters can also
-            // occur mid-stream, and removing them there shifts the data. Each single quote is then
-            // turned into four, and XML 02 loading removes quotes again before parsing.
-            richTextBox_xml.Text = Encoding.UTF8.GetString(Convert.FromBase64String(richTextBox_base64.Text.Replace("77u/", ""))).Replace("'", "''''");
+            // A leading UTF-8 byte-order mark is dropped from the decoded text.
+            richTextBox_xml.Text = Encoding.UTF8.GetString(Convert.FromBase64String(richTextBox_base64.Text)).TrimStart('\uFEFF');
         }
 
 
@@ -1136,13 +1132,13 @@ namespace Doc_XML_4750
         {
             luu_xml();
             // With auto-send, the file is copied out after confirmation using the same naming as
-            // in button_nap_Click. Selecting index 2 first reloads that table into the grid.
+            // in button_nap_Click. Selecting XML 03 first reloads that table into the grid.
             if (checkBox_auto_send.Checked)
             {
-                Cbo_XML.SelectedIndex = 2;
+                Cbo_XML.SelectedItem = "XML 03";
                 if (MessageBox.Show("Hoàn thành", "THÔNG BÁO", MessageBoxButtons.OKCancel) == DialogResult.OK)
                 {
-                    String path1 = textBox_file.Text.Replace(".xml", "_OK.xml");
+                    String path1 = Path.ChangeExtension(textBox_file.Text, null) + "_OK.xml";
                     String path2 = @"D:\XML4750\Checkout\HIS\" + DateTime.Now.ToString("yyyMMddHHmmss") + "_OK.xml";
                     System.IO.File.Copy(path1, path2);
                 }
@@ -1152,8 +1148,8 @@ namespace Doc_XML_4750
 
         /// <summary>
         /// Writes the claim file from the header, one FILEHOSO per non-empty slot in order
-        /// XML1..XML15, and the footer. The result goes next to the source file with "_OK" before
-        /// ".xml".
+        /// XML1..XML15, and the footer. The result goes next to the source file, named after it
+        /// with "_OK.xml" in place of its extension.
         /// </summary>
         public void luu_xml()
         {
@@ -1335,7 +1331,7 @@ namespace Doc_XML_4750
             richTextBox_test.Text = pHEADER + hs_list + pFOORTER;
             // FileMode.Create replaces an existing _OK file. The writer is not disposed if Write
             // throws, and the file then stays locked.
-            FileStream fs4 = new FileStream(textBox_file.Text.Replace(".xml", "_OK.xml"), System.IO.FileMode.Create);
+            FileStream fs4 = new FileStream(Path.ChangeExtension(textBox_file.Text, null) + "_OK.xml", System.IO.FileMode.Create);
             StreamWriter sw4 = new StreamWriter(fs4, Encoding.UTF8);
             sw4.Write(richTextBox_test.Text);
             sw4.Flush();
@@ -1570,7 +1566,7 @@ namespace Doc_XML_4750
 
 
             // 2. Parse XML03 để lấy giá trị
-            richTextBox_XML3.Text = Encoding.UTF8.GetString(Convert.FromBase64String(xml03.Replace("77u/", ""))).Replace("'", "''''");
+            richTextBox_XML3.Text = Encoding.UTF8.GetString(Convert.FromBase64String(xml03)).TrimStart('\uFEFF');
             dataGridView_3360.Visible = true;
             stt++;
             DataGridViewRow newRow3 = new DataGridViewRow();
@@ -1733,9 +1729,9 @@ namespace Doc_XML_4750
                     if (!string.IsNullOrEmpty(targetColumnName))
                     {
                         decimal cur = 0;
-                        // This parse uses the current culture. After the first addition the cell
-                        // holds a decimal, whose text parses back the same way on that machine.
-                        decimal.TryParse(targetRow.Cells[targetColumnName].Value?.ToString(), out cur);
+                        // The cell holds XML 01's invariant text, or a decimal after the first
+                        // addition; both are read in the invariant culture, whatever the machine's.
+                        decimal.TryParse(Convert.ToString(targetRow.Cells[targetColumnName].Value, System.Globalization.CultureInfo.InvariantCulture), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out cur);
                         targetRow.Cells[targetColumnName].Value = cur + tongTien;
                     }
                 }

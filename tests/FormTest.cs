@@ -55,7 +55,7 @@ namespace Doc_XML_4750.Tests
                 if (fileName != null)
                 {
                     dialog.Controls.OfType<ComboBox>().OrderBy(c => Math.Abs(c.Top - fileName.Top)).First().Text = FileToOpen;
-                    answer = "Open";
+                    answer = FileToOpen == null ? "Cancel" : "Open";
                 }
                 else
                 {
@@ -88,7 +88,7 @@ namespace Doc_XML_4750.Tests
             Find<ComboBox>("Cbo_XML").SelectedItem = table;
         }
 
-        /// <summary>Picks the file in the Open dialog of Nạp XML.</summary>
+        /// <summary>Picks the file in the Open dialog of Nạp XML, or cancels the dialog when path is null.</summary>
         protected void Load(string path)
         {
             FileToOpen = path;

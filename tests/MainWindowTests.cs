@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Globalization;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using NUnit.Framework;
 
@@ -18,7 +20,7 @@ namespace Doc_XML_4750.Tests
 
         string Sample(bool signed = true)
         {
-            return Write("claim.xml", Claim(signed, "XML1", Xml1(), "XML2", "<CHITIEU_CHITIET_THUOC><DSACH_CHI_TIET_THUOC><CHI_TIET_THUOC><STT>1</STT><TEN_THUOC>A</TEN_THUOC></CHI_TIET_THUOC></DSACH_CHI_TIET_THUOC></CHITIEU_CHITIET_THUOC>", "XML3", Dvkt));
+            return Write("claim.xml", Claim(signed, "XML1", Xml1("<DIA_CHI>SO 1 O'NEIL</DIA_CHI>"), "XML2", "<CHITIEU_CHITIET_THUOC><DSACH_CHI_TIET_THUOC><CHI_TIET_THUOC><STT>1</STT><TEN_THUOC>A'B</TEN_THUOC></CHI_TIET_THUOC></DSACH_CHI_TIET_THUOC></CHITIEU_CHITIET_THUOC>", "XML3", Dvkt));
         }
 
         static void Raise(Control control, string method, EventArgs args)
@@ -48,8 +50,10 @@ namespace Doc_XML_4750.Tests
         [Test]
         public void NapXml_WarnsOfMissingSignatureAndReportsBrokenFile()
         {
+            Load(Sample());
             Load(Sample(signed: false));
             Assert.AreEqual(": Không tìm thấy CHUKYDONVI trong hồ sơ này!", Boxes.Single());
+            Assert.AreEqual("", Find<RichTextBox>("richTextBox_chu_ky").Text);
             Assert.AreEqual("NGUYEN VAN A", Cell(0, "HO_TEN"));
 
             Boxes.Clear();
@@ -81,10 +85,20 @@ namespace Doc_XML_4750.Tests
             string saved = Path.Combine(Dir, "claim_OK.xml");
             var tables = Tables(saved);
             StringAssert.Contains("<HO_TEN><![CDATA[TRAN THI B]]></HO_TEN>", tables["XML1"]);
+            StringAssert.Contains("<DIA_CHI><![CDATA[SO 1 O'NEIL]]></DIA_CHI>", tables["XML1"]);
             Assert.AreEqual(Dvkt, tables["XML3"]);
             CollectionAssert.AreEqual(new[] { "XML1", "XML2", "XML3" }, tables.Keys);
             StringAssert.Contains(Signature + "</GIAMDINHHS>", File.ReadAllText(saved));
             StringAssert.Contains("<MACSKCB>79001</MACSKCB>", File.ReadAllText(saved));
+            Pick("XML 02");
+            Assert.AreEqual("A'B", Cell(0, "TEN_THUOC"));
+
+            string upper = Write("HS02.XML", File.ReadAllText(source));
+            Load(upper);
+            Click("button_save_change");
+            Click("button_save_xml");
+            Assert.AreEqual(File.ReadAllText(source), File.ReadAllText(upper));
+            Assert.IsTrue(File.Exists(Path.Combine(Dir, "HS02_OK.xml")));
         }
 
         [Test]
@@ -99,6 +113,13 @@ namespace Doc_XML_4750.Tests
             string copy = Directory.GetFiles(his).Single();
             StringAssert.EndsWith("_OK.xml", copy);
             Assert.AreEqual(File.ReadAllText(Path.Combine(Dir, "claim_OK.xml")), File.ReadAllText(copy));
+
+            HisFolder();
+            Load(Write("two.xml", Claim(true, "XML1", Xml1(), "XML3", Dvkt)));
+            Click("button_save_change");
+            Click("button_save_xml");
+            StringAssert.StartsWith("Bảng 3", Find<Label>("lbl_xml_type").Text);
+            Assert.AreEqual(1, Directory.GetFiles(his).Length);
         }
 
         [Test]
@@ -152,22 +173,43 @@ namespace Doc_XML_4750.Tests
             Assert.AreEqual("THÔNG BÁO: Hoàn thành", Boxes.Single());
             StringAssert.Contains("<NGAY_TH_YL><![CDATA[202401151035]]></NGAY_TH_YL>", Tables(Path.Combine(Dir, "claim_OK.xml"))["XML3"]);
             Assert.AreEqual(1, Directory.GetFiles(his).Length);
+
+            Boxes.Clear();
+            Load(null);
+            CollectionAssert.IsEmpty(Boxes);
+            StringAssert.Contains("<NGAY_TH_YL><![CDATA[202401151035]]></NGAY_TH_YL>", Tables(Path.Combine(Dir, "claim_OK.xml"))["XML3"]);
+
+            HisFolder();
+            Find<CheckBox>("checkBox_auto_send").Checked = true;
+            Load(Sample());
+            Assert.AreEqual(2, Boxes.Count(b => b == "THÔNG BÁO: Hoàn thành"));
+            Assert.AreEqual(1, Directory.GetFiles(his).Length);
         }
 
         [Test]
         public void Tao3360_SumsTableThreeIntoSummaryRowsAndCopies()
         {
-            Load(Write("claim.xml", Claim(true, "XML1", Xml1("<T_XN>7</T_XN>"), "XML3", Xml3(
-                Row("1", "1", "", "", "", "100"), Row("2", "2", "", "", "", "200"), Row("3", "3", "", "", "", "300"),
+            Load(Write("claim.xml", Claim(true, "XML1", Xml1("<T_XN>7.5</T_XN>"), "XML3", Xml3(
+                Row("1", "1", "", "", "", "100"), Row("2", "2", "", "", "", "200.5"), Row("3", "3", "", "", "", "300"),
                 Row("4", "13", "", "", "", "50"), Row("5", "14", "", "", "", "10"), Row("6", "16", "", "", "", "20")))));
-            Click("btnTao3360");
-            Click("btnTao3360");
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            // In vi-VN "." groups digits and "," is the decimal point
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("vi-VN");
+            try
+            {
+                Click("btnTao3360");
+                Click("btnTao3360");
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
             DataGridView summary = Find<DataGridView>("dataGridView_3360");
             Assert.IsTrue(summary.Visible);
             DataGridViewRow row = summary.Rows[0];
             Func<string, string> v = c => Convert.ToString(row.Cells[c].Value);
             Assert.AreEqual("1|20000101|GD4797900000001|250000|NGUYEN VAN A", v("STT") + "|" + v("NGAY_SINH") + "|" + v("MA_THE") + "|" + v("T_TONGCHI") + "|" + v("HO_TEN"));
-            Assert.AreEqual("107|500|50|30|0", v("T_XN") + "|" + v("T_CDHA") + "|" + v("T_KHAM") + "|" + v("T_GIUONG") + "|" + v("T_PTTT"));
+            Assert.AreEqual("107.5|500.5|50|30|0", v("T_XN") + "|" + v("T_CDHA") + "|" + v("T_KHAM") + "|" + v("T_GIUONG") + "|" + v("T_PTTT"));
             Assert.AreEqual("2", summary.Rows[1].Cells["STT"].Value);
 
             Click("btnCopy");

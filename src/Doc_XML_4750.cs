@@ -16,7 +16,7 @@ namespace Doc_XML_4750
     public partial class Doc_XML_4750 : Form
     {
         string xml01 = "", xml02 = "", xml03 = "", xml04 = "", xml05 = "", xml06 = "", xml07 = "", xml08 = "", xml09 = "", xml10 = "", xml11 = "", xml12 = "", xml13 = "", xml14 = "", xml15 = "";
-        int freze = 0,stt=0;
+        int stt=0;
         String Loai_hs = "", Noi_dung_xml = "", MA_LK = "";
         public Doc_XML_4750()
         {
@@ -108,11 +108,7 @@ namespace Doc_XML_4750
                             richTextBox_chu_ky.Text = nodeChuKyDV.OuterXml;
 
                             XmlNode signatureValueNode = nodeChuKyDV.SelectSingleNode(".//*[local-name()='SignatureValue']");
-                            if (signatureValueNode != null)
-                            {
-                                string signatureValueData = signatureValueNode.InnerText;
-                            }
-                            else
+                            if (signatureValueNode == null)
                             {
                                 MessageBox.Show("Có CHUKYDONVI nhưng thiếu SignatureValue");
                             }
@@ -396,9 +392,6 @@ namespace Doc_XML_4750
                 lbl_xml_type.Text = "Bảng 15. Chỉ tiêu thông tin quản lý điều trị bệnh lao";
                 button_save_change.Text = "Lưu " + Cbo_XML.Text;
             }
-            if (freze == 0)
-            {
-            }
         }
         //Tách các chỉ tiêu xml
         public void tach_xml()
@@ -408,7 +401,6 @@ namespace Doc_XML_4750
             {
                 StringReader read = new StringReader(richTextBox_xml_full.Text);
                 // Create new DataSet.
-                DataSet ds = new DataSet();
                 DataSet ds1 = new DataSet();
 
                 // Read xml data into the DataSet.
@@ -485,12 +477,12 @@ namespace Doc_XML_4750
                                 xml15 = FILEHOSO1;
                             }
                         }
-                        catch (Exception ed)
+                        catch
                         {
 
                         }
                     }
-                    catch (Exception ex)
+                    catch
                     {
 
                     }
@@ -515,10 +507,8 @@ namespace Doc_XML_4750
                     // it.
                     string rawValue = dataGridView_xml.Rows[rowIndex].Cells[colIndex].Value.ToString();
 
-                    string input = rawValue;
-
                     // Tìm ký tự không hợp lệ trong XML
-                    List<char> invalidChars = FindInvalidXmlCharacters(input);
+                    List<char> invalidChars = FindInvalidXmlCharacters(rawValue);
                     if (invalidChars.Count > 0)
                     {
                         string cot = dataGridView_xml.Columns[colIndex].HeaderText;
@@ -532,10 +522,8 @@ namespace Doc_XML_4750
                         string log1 = "STT: " + stt + " - Phát hiện ký tự không hợp lệ ơ cột " + cot + ": " + string.Join("\n", invalidChars.ConvertAll(ch => $"\\u{(int)ch:X4} (decimal: {(int)ch})"));
 
                         log = log + log1 + "\r\n";
-                        string input2 = rawValue;
-
                         // Loại bỏ ký tự không hợp lệ
-                        string cleanedInput = new string(input2.Where(IsValidXmlChar).ToArray());
+                        string cleanedInput = new string(rawValue.Where(IsValidXmlChar).ToArray());
 
                         dataGridView_xml.Rows[rowIndex].Cells[colIndex].Value = cleanedInput;
                     }
@@ -735,8 +723,7 @@ namespace Doc_XML_4750
                     }
 
                     semUP1 += "  " + "</TONG_HOP>" + "\n";
-                    string noidung1 = semUP1;
-                    xml01 = Convert.ToBase64String(Encoding.UTF8.GetBytes(noidung1));
+                    xml01 = Convert.ToBase64String(Encoding.UTF8.GetBytes(semUP1));
                     richTextBox_base64.Text = xml01;
                 }
                 catch (Exception ex)
@@ -778,8 +765,7 @@ namespace Doc_XML_4750
                 // load, or the next load will give a different table shape.
                 semUP2 += "       </DSACH_CHI_TIET_THUOC>\n</CHITIEU_CHITIET_THUOC>\n";
 
-                string noidung2 = semUP2;
-                xml02 = Convert.ToBase64String(Encoding.UTF8.GetBytes(noidung2));
+                xml02 = Convert.ToBase64String(Encoding.UTF8.GetBytes(semUP2));
                 richTextBox_base64.Text = xml02;
             }
             if (Cbo_XML.Text == "XML 03")
@@ -823,8 +809,7 @@ namespace Doc_XML_4750
 
                 }
                 semUP3 += "       </DSACH_CHI_TIET_DVKT>\n</CHITIEU_CHITIET_DVKT_VTYT>";
-                string noidung3 = semUP3;
-                xml03 = Convert.ToBase64String(Encoding.UTF8.GetBytes(noidung3));
+                xml03 = Convert.ToBase64String(Encoding.UTF8.GetBytes(semUP3));
                 richTextBox_base64.Text = xml03;
             }
             if (Cbo_XML.Text == "XML 04")
@@ -852,8 +837,7 @@ namespace Doc_XML_4750
 
                 }
                 semUP4 += "       </DSACH_CHI_TIET_CLS>\n</CHITIEU_CHITIET_DICHVUCANLAMSANG>";
-                string noidung4 = semUP4;
-                xml04 = Convert.ToBase64String(Encoding.UTF8.GetBytes(noidung4));
+                xml04 = Convert.ToBase64String(Encoding.UTF8.GetBytes(semUP4));
                 richTextBox_base64.Text = xml04;
             }
             if (Cbo_XML.Text == "XML 05")
@@ -880,8 +864,7 @@ namespace Doc_XML_4750
 
                 }
                 semUP5 += "       </DSACH_CHI_TIET_DIEN_BIEN_BENH>\n</CHITIEU_CHITIET_DIENBIENLAMSANG>";
-                string noidung5 = semUP5;
-                xml05 = Convert.ToBase64String(Encoding.UTF8.GetBytes(noidung5));
+                xml05 = Convert.ToBase64String(Encoding.UTF8.GetBytes(semUP5));
                 richTextBox_base64.Text = xml05;
             }
             if (Cbo_XML.Text == "XML 06")
@@ -908,8 +891,7 @@ namespace Doc_XML_4750
 
                 }
                 semUP6 += "       </DSACH_HO_SO_BENH_AN_CHAM_SOC_VA_DIEU_TRI_HIV_AIDS>\n" + "</CHI_TIEU_HO_SO_BENH_AN_CHAM_SOC_VA_DIEU_TRI_HIV_AIDS>";
-                string noidung6 = semUP6;
-                xml06 = Convert.ToBase64String(Encoding.UTF8.GetBytes(noidung6));
+                xml06 = Convert.ToBase64String(Encoding.UTF8.GetBytes(semUP6));
                 richTextBox_base64.Text = xml06;
             }
             if (Cbo_XML.Text == "XML 07")
@@ -930,8 +912,7 @@ namespace Doc_XML_4750
                 }
 
                 semUP7 += "   " + "</CHI_TIEU_DU_LIEU_GIAY_RA_VIEN>" + "\n";
-                string noidung7 = semUP7;
-                xml07 = Convert.ToBase64String(Encoding.UTF8.GetBytes(noidung7));
+                xml07 = Convert.ToBase64String(Encoding.UTF8.GetBytes(semUP7));
                 richTextBox_base64.Text = xml07;
             }
             if (Cbo_XML.Text == "XML 08")
@@ -952,8 +933,7 @@ namespace Doc_XML_4750
                 }
 
                 semUP8 += "  " + "</CHI_TIEU_DU_LIEU_TOM_TAT_HO_SO_BENH_AN>" + "\n";
-                string noidung8 = semUP8;
-                xml08 = Convert.ToBase64String(Encoding.UTF8.GetBytes(noidung8));
+                xml08 = Convert.ToBase64String(Encoding.UTF8.GetBytes(semUP8));
                 richTextBox_base64.Text = xml08;
             }
             if (Cbo_XML.Text == "XML 09")
@@ -981,8 +961,7 @@ namespace Doc_XML_4750
                     semUP9 += "       " + "</DU_LIEU_GIAY_CHUNG_SINH>" + "\n";
                 }
                 semUP9 += "       </DSACH_GIAYCHUNGSINH>\n" + "</CHI_TIEU_DU_LIEU_GIAY_CHUNG_SINH>";
-                string noidung9 = semUP9;
-                xml09 = Convert.ToBase64String(Encoding.UTF8.GetBytes(noidung9));
+                xml09 = Convert.ToBase64String(Encoding.UTF8.GetBytes(semUP9));
                 richTextBox_base64.Text = xml09;
             }
             if (Cbo_XML.Text == "XML 10")
@@ -1002,8 +981,7 @@ namespace Doc_XML_4750
                     semUP10 = semUP10 + semUP101 + "\n";
                 }
                 semUP10 += "  " + "</CHI_TIEU_DU_LIEU_GIAY_NGHI_DUONG_THAI>" + "\n";
-                string noidung10 = semUP10;
-                xml10 = Convert.ToBase64String(Encoding.UTF8.GetBytes(noidung10));
+                xml10 = Convert.ToBase64String(Encoding.UTF8.GetBytes(semUP10));
                 richTextBox_base64.Text = xml10;
             }
             if (Cbo_XML.Text == "XML 11")
@@ -1023,8 +1001,7 @@ namespace Doc_XML_4750
                     semUP11 = semUP11 + semUP111 + "\n";
                 }
                 semUP11 += "  " + "</CHI_TIEU_DU_LIEU_GIAY_CHUNG_NHAN_NGHI_VIEC_HUONG_BAO_HIEM_XA_HOI>" + "\n";
-                string noidung11 = semUP11;
-                xml11 = Convert.ToBase64String(Encoding.UTF8.GetBytes(noidung11));
+                xml11 = Convert.ToBase64String(Encoding.UTF8.GetBytes(semUP11));
                 richTextBox_base64.Text = xml11;
             }
             if (Cbo_XML.Text == "XML 12")
@@ -1044,8 +1021,7 @@ namespace Doc_XML_4750
                     semUP12 = semUP12 + semUP121 + "\n";
                 }
                 semUP12 += "  " + "</CHI_TIEU_GIAM_DINH_Y_KHOA>" + "\n";
-                string noidung12 = semUP12;
-                xml12 = Convert.ToBase64String(Encoding.UTF8.GetBytes(noidung12));
+                xml12 = Convert.ToBase64String(Encoding.UTF8.GetBytes(semUP12));
                 richTextBox_base64.Text = xml12;
             }
             if (Cbo_XML.Text == "XML 13")
@@ -1065,8 +1041,7 @@ namespace Doc_XML_4750
                     semUP13 = semUP13 + semUP131 + "\n";
                 }
                 semUP13 += "  " + "</CHI_TIEU_GIAYCHUYENTUYEN>" + "\n";
-                string noidung13 = semUP13;
-                xml13 = Convert.ToBase64String(Encoding.UTF8.GetBytes(noidung13));
+                xml13 = Convert.ToBase64String(Encoding.UTF8.GetBytes(semUP13));
                 richTextBox_base64.Text = xml13;
             }
             if (Cbo_XML.Text == "XML 14")
@@ -1086,8 +1061,7 @@ namespace Doc_XML_4750
                     semUP14 = semUP14 + semUP141 + "\n";
                 }
                 semUP14 += "  " + "</CHI_TIEU_GIAYHEN_KHAMLAI>" + "\n";
-                string noidung14 = semUP14;
-                xml14 = Convert.ToBase64String(Encoding.UTF8.GetBytes(noidung14));
+                xml14 = Convert.ToBase64String(Encoding.UTF8.GetBytes(semUP14));
                 richTextBox_base64.Text = xml14;
             }
             if (Cbo_XML.Text == "XML 15")
@@ -1114,8 +1088,7 @@ namespace Doc_XML_4750
 
                 }
                 semUP6 += "       </DSACH_CHITIET_DIEUTRI_BENHLAO>\n" + "</CHI_TIEU_DIEUTRI_BENHLAO>";
-                string noidung6 = semUP6;
-                xml15 = Convert.ToBase64String(Encoding.UTF8.GetBytes(noidung6));
+                xml15 = Convert.ToBase64String(Encoding.UTF8.GetBytes(semUP6));
                 richTextBox_base64.Text = xml15;
             }
             // Saving to file is enabled only after at least one table has been re-encoded.
@@ -1401,8 +1374,6 @@ namespace Doc_XML_4750
                     string NGAY_YL1 = "";
                     try
                     {
-                        int hang = dataGridView_xml.RowCount;
-
                         NGAY_YL1 = row.Cells["NGAY_TH_YL"].Value.ToString();
                         row.Cells["NGUOI_THUC_HIEN"].Value = txt_ma_cchn.Text;
 

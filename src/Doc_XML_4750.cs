@@ -412,69 +412,69 @@ namespace Doc_XML_4750
                     try
                     {
                         object[] array = row.ItemArray;
-                        string FILEHOSO = array[0].ToString();
-                        string FILEHOSO1 = array[1].ToString();
+                        string LOAIHOSO = array[0].ToString();
+                        string NOIDUNGFILE = array[1].ToString();
                         try
                         {
-                            if (FILEHOSO == "XML1")
+                            if (LOAIHOSO == "XML1")
                             {
-                                xml01 = FILEHOSO1;
+                                xml01 = NOIDUNGFILE;
                             }
-                            if (FILEHOSO == "XML2")
+                            if (LOAIHOSO == "XML2")
                             {
-                                xml02 = FILEHOSO1;
+                                xml02 = NOIDUNGFILE;
                             }
-                            if (FILEHOSO == "XML3")
+                            if (LOAIHOSO == "XML3")
                             {
-                                xml03 = FILEHOSO1;
+                                xml03 = NOIDUNGFILE;
                             }
-                            if (FILEHOSO == "XML4")
+                            if (LOAIHOSO == "XML4")
                             {
-                                xml04 = FILEHOSO1;
+                                xml04 = NOIDUNGFILE;
                             }
-                            if (FILEHOSO == "XML5")
+                            if (LOAIHOSO == "XML5")
                             {
-                                xml05 = FILEHOSO1;
+                                xml05 = NOIDUNGFILE;
                             }
-                            if (FILEHOSO == "XML6")
+                            if (LOAIHOSO == "XML6")
                             {
-                                xml06 = FILEHOSO1;
+                                xml06 = NOIDUNGFILE;
                             }
-                            if (FILEHOSO == "XML7")
+                            if (LOAIHOSO == "XML7")
                             {
-                                xml07 = FILEHOSO1;
+                                xml07 = NOIDUNGFILE;
                             }
-                            if (FILEHOSO == "XML8")
+                            if (LOAIHOSO == "XML8")
                             {
-                                xml08 = FILEHOSO1;
+                                xml08 = NOIDUNGFILE;
                             }
-                            if (FILEHOSO == "XML9")
+                            if (LOAIHOSO == "XML9")
                             {
-                                xml09 = FILEHOSO1;
+                                xml09 = NOIDUNGFILE;
                             }
-                            if (FILEHOSO == "XML10")
+                            if (LOAIHOSO == "XML10")
                             {
-                                xml10 = FILEHOSO1;
+                                xml10 = NOIDUNGFILE;
                             }
-                            if (FILEHOSO == "XML11")
+                            if (LOAIHOSO == "XML11")
                             {
-                                xml11 = FILEHOSO1;
+                                xml11 = NOIDUNGFILE;
                             }
-                            if (FILEHOSO == "XML12")
+                            if (LOAIHOSO == "XML12")
                             {
-                                xml12 = FILEHOSO1;
+                                xml12 = NOIDUNGFILE;
                             }
-                            if (FILEHOSO == "XML13")
+                            if (LOAIHOSO == "XML13")
                             {
-                                xml13 = FILEHOSO1;
+                                xml13 = NOIDUNGFILE;
                             }
-                            if (FILEHOSO == "XML14")
+                            if (LOAIHOSO == "XML14")
                             {
-                                xml14 = FILEHOSO1;
+                                xml14 = NOIDUNGFILE;
                             }
-                            if (FILEHOSO == "XML15")
+                            if (LOAIHOSO == "XML15")
                             {
-                                xml15 = FILEHOSO1;
+                                xml15 = NOIDUNGFILE;
                             }
                         }
                         catch
@@ -1137,19 +1137,19 @@ namespace Doc_XML_4750
             "<SOLUONGHOSO>1</SOLUONGHOSO>\n" +
             "<DANHSACHHOSO>\n" +
             "<HOSO>\n";
-            string pFOORTER = "</HOSO></DANHSACHHOSO></THONGTINHOSO>";
+            string pFOOTER = "</HOSO></DANHSACHHOSO></THONGTINHOSO>";
             if (!string.IsNullOrEmpty(richTextBox_chu_ky.Text))
             {
                 // The original CHUKYDONVI block is copied back as it was. The content has changed
                 // since it was signed, so that signature no longer covers this file.
-                pFOORTER += richTextBox_chu_ky.Text;
+                pFOOTER += richTextBox_chu_ky.Text;
             }
             else
             {
                 // Default <CHUKYDONVI> node if richTextBox_chu_ky is empty
-                pFOORTER += "<CHUKYDONVI></CHUKYDONVI>";
+                pFOOTER += "<CHUKYDONVI></CHUKYDONVI>";
             }
-            pFOORTER += "</GIAMDINHHS>";
+            pFOOTER += "</GIAMDINHHS>";
             // Tạo file xml mới
             string hs_list = "";
             // XML1 is always written, even when empty; the other tables are left out when empty.
@@ -1301,7 +1301,7 @@ namespace Doc_XML_4750
             hs_list = pxml1 + pxml2 + pxml3 + pxml4 + pxml5 + pxml6 + pxml7 + pxml8 + pxml9 + pxml10 + pxml11 +
                       pxml12 + pxml13 + pxml14 + pxml15;
 
-            richTextBox_test.Text = pHEADER + hs_list + pFOORTER;
+            richTextBox_test.Text = pHEADER + hs_list + pFOOTER;
             // FileMode.Create replaces an existing _OK file. The writer is not disposed if Write
             // throws, and the file then stays locked.
             FileStream fs4 = new FileStream(Path.ChangeExtension(textBox_file.Text, null) + "_OK.xml", System.IO.FileMode.Create);

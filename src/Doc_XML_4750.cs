@@ -1536,15 +1536,15 @@ namespace Doc_XML_4750
         {
 
 
-            // 2. Parse XML03 để lấy giá trị
+            // Parse XML03 để lấy giá trị
             richTextBox_XML3.Text = Encoding.UTF8.GetString(Convert.FromBase64String(xml03)).TrimStart('\uFEFF');
             dataGridView_3360.Visible = true;
             stt++;
             DataGridViewRow newRow3 = new DataGridViewRow();
             newRow3.CreateCells(dataGridView_3360);
-            // Set STT (hoặc đặt tùy bạn)
+            // Set STT
             newRow3.Cells[dataGridView_3360.Columns[0].Index].Value = stt.ToString();
-            // 3. Thêm hàng mới vào DataGridView
+            // Thêm hàng mới vào DataGridView
             dataGridView_3360.Rows.Add(newRow3);
             // Both helpers find the new row by its STT text, so it must have been added before
             // they run.
@@ -1720,7 +1720,7 @@ namespace Doc_XML_4750
         /// </summary>
         private void btnCopy_Click_1(object sender, EventArgs e)
         {
-            dataGridView_3360.RowHeadersVisible = false; // hoặc hide cột thủ công
+            dataGridView_3360.RowHeadersVisible = false;
             dataGridView_3360.SelectAll();
             DataObject clipboardContent = dataGridView_3360.GetClipboardContent();
             if (clipboardContent != null)
